@@ -47,7 +47,13 @@ static class Program
                 Input.mousePosition = new Vector3(float.Parse(words[1]), float.Parse(words[2]), 0);
                 break;
             case "press":
-                GameObject.Find(words[1]).GetComponent<Button>().onClick();
+                var button = GameObject.Find(words[1])?.GetComponent<Button>();
+                if (button == null)
+                {
+                    Console.WriteLine("no shown button: " + words[1]);
+                    break;
+                }
+                button.onClick();
                 Engine.Frame(new KeyCode[0], false);
                 break;
             case "look":

@@ -55,7 +55,7 @@ static class Scenes
         Scens scens = null;
         scens = Add<Scens>(Button("Menu", finishCan, () => scens.Scen(0)));
 
-        var player = Box("Player", 0, 1, 1, 2, false, "Player");
+        var player = Box("player", 0, 1, 1, 2, false, "Player");
         Add<Rigidbody2D>(player);
         Add<Player>(player, "player", player, "Camera", camera, "knopka", Sound("knopka"), "speed", 5f, "cameraXmax", 3f, "cameraYmax", 5f,
             "jump", 400f, "JumpAu", Sound("JumpAu"), "groundCheck", Make("groundCheck", 0, -1, player).transform,
