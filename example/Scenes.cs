@@ -108,7 +108,7 @@ static class Scenes
 
     static GameObject MainCamera(float y)
     {
-        var camera = Make("Main Camera", 0, y, null, "MainCamera");
+        var camera = Make("Main Camera", tag: "MainCamera");
         camera.transform.localPosition = new Vector3(0, y, -10);
         Add<Camera>(camera);
         return camera;

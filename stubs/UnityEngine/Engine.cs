@@ -69,7 +69,7 @@ namespace UnityEngine
             }
         }
 
-        static List<T> Components<T>()
+        internal static List<T> Components<T>()
         {
             return objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>().ToList();
         }

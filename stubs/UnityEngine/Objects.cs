@@ -32,10 +32,7 @@ namespace UnityEngine
             }
         }
 
-        public static T FindObjectOfType<T>() where T : Object
-        {
-            return Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<T>().FirstOrDefault();
-        }
+        public static T FindObjectOfType<T>() where T : Object => Engine.Components<T>().FirstOrDefault();
     }
 
     public class GameObject : Object
