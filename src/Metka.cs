@@ -5,25 +5,25 @@ public class Metka : MonoBehaviour
     [SerializeField] private GameObject obj_p;
     [SerializeField] private GameObject obj;
     [SerializeField] private bool bol;
-    bool aboba;
+    bool dropped;
 
     private void Start()
     {
         obj = obj_p;
         bol = false;
-        aboba = false;
+        dropped = false;
     }
 
     private void OnTriggerStay2D(Collider2D other)
     {
-        // Once the door opens, any held item is dropped a single time. aboba stops this reset from
+        // Once the door opens, any held item is dropped a single time. dropped stops this reset from
         // happening again.
         if (!FindObjectOfType<LevelEndCheck>().doorActive)
-            if (!aboba)
+            if (!dropped)
             {
                 obj = obj_p;
                 bol = false;
-                aboba = true;
+                dropped = true;
             }
         // Clicking on a UI item grabs it, and only one item can be held at a time.
         if (other.gameObject.tag == "PredmetUI" && Input.GetMouseButton(0) && !bol) { obj = other.gameObject; bol = true; }
