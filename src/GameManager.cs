@@ -71,7 +71,7 @@ class GameManager : MonoBehaviour
                 }
             }
             k = new byte[10];
-            for (byte i = 0; i < 10; i++) { k[i] = Convert.ToByte(level[i]); }
+            for (byte i = 0; i < 10; i++) { k[i] = level[i]; }
             number = 0;
             // Counts the unlocked run from the start, minus one, so the newest unlocked level is
             // not coloured as done. For example, "1 1 1 0 ..." gives 2.

@@ -62,7 +62,7 @@ public class Inventory : MonoBehaviour
         {
             Debug.Log("Уровень пройден!");
             Pobeda.Play();
-            FindObjectOfType<Player>().gameObject.GetComponent<Player>().enabled = false;
+            FindObjectOfType<Player>().enabled = false;
             FindObjectOfType<SetToMouse>().gameObject.SetActive(false);
             Player_Can.SetActive(false);
             Finish_Can.SetActive(true);

@@ -20,8 +20,8 @@ public class LevelEndCheck : MonoBehaviour
     {
         // The scene must contain objects tagged EndOne and EndTwo that carry Case components,
         // otherwise this throws every frame.
-        bool end_one = GameObject.FindGameObjectWithTag("EndOne").gameObject.GetComponent<Case>().boolean;
-        bool end_two = GameObject.FindGameObjectWithTag("EndTwo").gameObject.GetComponent<Case>().boolean;
+        bool end_one = GameObject.FindGameObjectWithTag("EndOne").GetComponent<Case>().boolean;
+        bool end_two = GameObject.FindGameObjectWithTag("EndTwo").GetComponent<Case>().boolean;
         if (end_one)
         {
             if (end_two)
@@ -34,13 +34,13 @@ public class LevelEndCheck : MonoBehaviour
                 // On the first frame both spots are satisfied, so the placed items are taken and
                 // retagged. Later frames find them again through those tags.
                 if (doorActive) {
-                    first = GameObject.FindGameObjectWithTag("EndOne").gameObject.GetComponent<Case>().PrUI;
-                    two = GameObject.FindGameObjectWithTag("EndTwo").gameObject.GetComponent<Case>().PrUI;
+                    first = GameObject.FindGameObjectWithTag("EndOne").GetComponent<Case>().PrUI;
+                    two = GameObject.FindGameObjectWithTag("EndTwo").GetComponent<Case>().PrUI;
                 }
                 else
                 {
-                    first = GameObject.FindGameObjectWithTag("gg1").gameObject;
-                    two = GameObject.FindGameObjectWithTag("gg2").gameObject;
+                    first = GameObject.FindGameObjectWithTag("gg1");
+                    two = GameObject.FindGameObjectWithTag("gg2");
                 }
                 {
                     // The gg1 and gg2 tags make Case treat these objects as permanently matching
