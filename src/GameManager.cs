@@ -48,8 +48,7 @@ class GameManager : MonoBehaviour
             byte[] array = new byte[fstream.Length];
             fstream.Read(array, 0, array.Length);
             string textFromFile = System.Text.Encoding.Default.GetString(array);
-            string[] mas = new string[11];
-            mas = textFromFile.Split(' ');
+            string[] mas = textFromFile.Split(' ');
             byte[] level = new byte[11];
             for (byte i = 0; i < 11; i++) { level[i] = Convert.ToByte(mas[i]); }
             for (byte i = 0; i < 11; i++) 

@@ -27,10 +27,8 @@ public class LevelEndCheck : MonoBehaviour
             if (end_two)
             {
                 GameObject first, two;
-                {
-                    first = Pusto;
-                    two = Pusto;
-                }
+                first = Pusto;
+                two = Pusto;
                 // On the first frame both spots are satisfied, so the placed items are taken and
                 // retagged. Later frames find them again through those tags.
                 if (doorActive) {
@@ -42,14 +40,12 @@ public class LevelEndCheck : MonoBehaviour
                     first = GameObject.FindGameObjectWithTag("gg1");
                     two = GameObject.FindGameObjectWithTag("gg2");
                 }
-                {
-                    // The gg1 and gg2 tags make Case treat these objects as permanently matching
-                    // and stop them from counting as loose PredmetUI.
-                    first.tag = "gg1";
-                    two.tag = "gg2";
-                    first.GetComponent<SpriteRenderer>().color = newColor;
-                    two.GetComponent<SpriteRenderer>().color = newColor;
-                }
+                // The gg1 and gg2 tags make Case treat these objects as permanently matching
+                // and stop them from counting as loose PredmetUI.
+                first.tag = "gg1";
+                two.tag = "gg2";
+                first.GetComponent<SpriteRenderer>().color = newColor;
+                two.GetComponent<SpriteRenderer>().color = newColor;
                 // The door sound plays only once, on the frame the door opens.
                 if (doorActive)
                 {
