@@ -49,7 +49,7 @@ public class Inventory : MonoBehaviour
             // that new items line up after earlier ones.
             number = FindObjectOfType<LevelEndCheck>().Make(invent_id, number);
             byte k = 0;
-            foreach (bool i in this.inventar) { if (i) { k++; } }
+            foreach (bool occupied in inventar) { if (occupied) { k++; } }
             // Slot icons are found by their tags "1", "2" and "3". Slots fill in order, so k
             // occupied slots are always the first k tags.
             if (k == 1) { Destroy(GameObject.FindGameObjectWithTag("1")); }
@@ -77,7 +77,7 @@ public class Inventory : MonoBehaviour
                 byte[] level = new byte[11];
                 for (byte i = 0; i < 11; i++) { level[i] = Convert.ToByte(mas[i]); }
                 // Finishing the scene at build index n unlocks slot n. Index 0 is the menu, and
-                // index 11 sets slot 10, the gold flag.
+                // index 10 sets slot 10, the gold flag.
                 for (byte i = 0; i < 11; i++) { if (i == index - 1) { level[i + 1] = 1;} }
                 string text = "";
                 for (byte i = 0; i < 11; i++) { 
@@ -102,9 +102,9 @@ public class Inventory : MonoBehaviour
     {
         byte i = 0;
         // Takes the first free slot. If all three are full, the item stays in the world.
-        foreach (bool k in inventar)
+        foreach (bool occupied in inventar)
         {
-            if (!k)
+            if (!occupied)
             {
                 inventar[i] = true;
                 PredmatAu.Play();
