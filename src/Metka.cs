@@ -16,8 +16,8 @@ public class Metka : MonoBehaviour
 
     private void OnTriggerStay2D(Collider2D other)
     {
-        // Once the door opens, any held item is dropped a single time. dropped stops this reset from
-        // happening again.
+        // Once the door opens, any held item is dropped a single time. dropped stops this reset
+        // from happening again.
         if (!FindObjectOfType<LevelEndCheck>().doorActive)
             if (!dropped)
             {
